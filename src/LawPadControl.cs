@@ -49,3 +49,30 @@ public class Laws {
 	}
 
 }
+
+public class LawPadControl : MonoBehaviour {
+
+	public static LawPadControl me;
+
+	public LawListButton[] LawButtons;
+	public TextMeshProUGUI LawText;
+
+	void Awake() { me = this; }
+
+	/// <summary>
+	/// Law n takes its number from the term LB_LAW_NUM_n and its content from LB_LAW_n.
+	/// </summary>
+	void Start() {
+		for (int a = 0; a < LawButtons.Length; a ++) {
+			LawButtons[a].SetButton(new Laws(ScriptLocalization.Get("LB_LAW_NUM_" + (a + 1)), ScriptLocalization.Get("LB_LAW_" + (a + 1))));
+		}
+	}
+
+	public void ChangeText(Laws law) {
+		LawText.text = law.LawContent;
+		for (int a = 0; a < LawButtons.Length; a ++) {
+			LawButtons[a].ResetList();
+		}
+	}
+
+}

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 /// One reply choice waiting for a contact; the list holds at most one per number when added in
 /// turn, but UpdateChooseInfo does not check for an existing one.
 /// </summary>
-public class PendingMessage : List<PendingMessage> {
+public class PendingMessage {
 	public string Name, Number, FirstMessage, SecondMessage;
 
 	public PendingMessage(string newName, string newNumber, string newFirst, string newSecond) {

@@ -195,7 +195,7 @@ public class KeyPadControl : MonoBehaviour {
 	///////////////////////////////////// SHOW & HIDE /////////////////////////////////////
 
 	public void ShowPad() {
-		// The chosen panel is set before the slide; ShowBarNow does nothing if the pad is already
+		// The chosen panel is set before the slide; ShowPadNow does nothing if the pad is already
 		// up, so this can change panels on a shown pad.
 		if (GameController.me.liveScreen == GameController.LiveScreen.FACEBOOK ||
 			GameController.me.liveScreen == GameController.LiveScreen.SETTINGS ||
@@ -216,14 +216,14 @@ public class KeyPadControl : MonoBehaviour {
 			LockBack.interactable = true;
 			LockBack.blocksRaycasts = true;
 		}
-		StartCoroutine("ShowBarNow");
+		StartCoroutine("ShowPadNow");
 	}
 
 	public void HidePad() {
-		StartCoroutine("HideBarNow");
+		StartCoroutine("HidePadNow");
 	}
 
-	IEnumerator ShowBarNow() {
+	IEnumerator ShowPadNow() {
 		if (!padIsShown) {
 			GameController.me.UpTouchStack();
 			padIsShown = true;
@@ -248,7 +248,7 @@ public class KeyPadControl : MonoBehaviour {
 	/// All panels are cleared only after the 0.3 s slide, so the pad fades out still showing its
 	/// content.
 	/// </summary>
-	IEnumerator HideBarNow() {
+	IEnumerator HidePadNow() {
 		if (padIsShown) {
 			GameController.me.UpTouchStack();
 			iTween.MoveTo(gameObject, iTween.Hash("y",-122f, "islocal",true, "time",0.3f, "easetype",iTween.EaseType.easeInOutSine));

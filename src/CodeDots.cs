@@ -78,13 +78,13 @@ public class CodeDots : MonoBehaviour {
 		// The passcode screen compares against the values held by AchievementControl, not the
 		// fields in this class.
 		if (GameController.me.liveScreen == GameController.LiveScreen.PASSCODE &&
-			(tempPassCode == AchievementControl.me.passNumForPassCode || tempPassCode == AchievementControl.me.passNumForPassCode2)) { // 1. Check
+			(tempPassCode == AchievementControl.me.passNumForPassCode || tempPassCode == AchievementControl.me.passNumForPassCode2)) {
 			GraphicController.me.PassToMainChosen();
 
-		} else if (GameController.me.liveScreen == GameController.LiveScreen.PASSCODE && tempPassCode == passNumForPartition) { // 3. Check
+		} else if (GameController.me.liveScreen == GameController.LiveScreen.PASSCODE && tempPassCode == passNumForPartition) {
 			GraphicController.me.PassToPartitionChosen();
 
-		} else if (GameController.me.liveScreen == GameController.LiveScreen.FACEBOOK && tempPassCode == passNumForFacebook) { // 4. Check
+		} else if (GameController.me.liveScreen == GameController.LiveScreen.FACEBOOK && tempPassCode == passNumForFacebook) {
 			AchievementControl.me.AchievedOrNot(23, false); // FirstFacebook
 			StartCoroutine(FacebookAppControl.me.DismissPassCode());
 			ResetDots();
@@ -190,7 +190,7 @@ public class CodeDots : MonoBehaviour {
 			KeyPadControl.me.HidePad();
 			// Without EmailFound at 2, the entered digits are thrown away without being checked
 			// and no failure is counted.
-			if (PlayerPrefsControl.me.GetVars("EmailFound") == 2) { // 3. Email account found
+			if (PlayerPrefsControl.me.GetVars("EmailFound") == 2) { // Email account found
 				StartCoroutine("MatchTheCode");
 			} else {
 				CameraController.me.shake = 0.2f;
@@ -220,7 +220,7 @@ public class CodeDots : MonoBehaviour {
 			KeyPadControl.me.HidePad();
 			// Without IDFound at 2, the digits are dropped unchecked and the failure counter does
 			// not move.
-			if (PlayerPrefsControl.me.GetVars("IDFound") == 2) { // 3. ID found
+			if (PlayerPrefsControl.me.GetVars("IDFound") == 2) { // ID found
 				StartCoroutine("MatchTheCode");
 			} else {
 				CameraController.me.shake = 0.2f;

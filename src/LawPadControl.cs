@@ -42,10 +42,10 @@ public class Laws {
 	/// <summary>
 	/// IntForEvent defaults to 0 when no event is given.
 	/// </summary>
-	public Laws(string newNum, string newContent, int newInt = 0) {
+	public Laws(string newNum, string newContent, int newEvent = 0) {
 		LawNum = newNum;
 		LawContent = newContent;
-		IntForEvent = newInt;
+		IntForEvent = newEvent;
 	}
 
 }
